@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace QuaviNia.XTime.Company;
+
+public class CompanyDomainSharedModule : AbpModule
+{
+}

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Company.Localization;
+
+public class CompanyResource
+{
+}

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Company;
+
+public class PagingBase
+{
+}
