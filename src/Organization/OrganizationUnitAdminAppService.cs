@@ -44,19 +44,14 @@ public class OrganizationUnitAdminAppService(IdentityStore store) : IOrganizatio
         return Page<IdentityUserDto>(users, input, "UserName");
     }
 
-    public Task AddRolesAsync(OrganizationUnitRoleCreateRequestDto input)
-    {
-        var unit = store.GetUnit(input.Id);
-        unit.RoleIds.UnionWith(input.RoleIds.Select(store.GetRole).ToList().Select(r => r.Id));
-        return Task.CompletedTask;
-    }
+    public Task AddRolesAsync(OrganizationUnitRoleCreateRequestDto input) =>
+        Done(() => store.GetUnit(input.Id).RoleIds.UnionWith(input.RoleIds.Select(store.GetRole).ToList().Select(r => r.Id)));
 
-    public Task AddMembersAsync(OrganizationUnitUsersCreateRequest input)
+    public Task AddMembersAsync(OrganizationUnitUsersCreateRequest input) => Done(() =>
     {
         var unit = store.GetUnit(input.Id);
         input.UserIds.Select(store.GetUser).ToList().ForEach(u => u.OrganizationUnitIds.Add(unit.Id));
-        return Task.CompletedTask;
-    }
+    });
 
     public Task UpdateParentIdAsync(Guid id, Guid? parentId) => Done(() => store.Move(id, parentId));
 
