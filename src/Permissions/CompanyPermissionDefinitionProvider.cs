@@ -10,7 +10,7 @@ public class CompanyPermissionDefinitionProvider : PermissionDefinitionProvider
     {
         // No permissions are added to this group. Its name "Company" is the prefix of the admin
         // group.
-        var myGroup = context.AddGroup(CompanyPermissions.GroupName, L("Permission:Company"));
+        context.AddGroup(CompanyPermissions.GroupName, L("Permission:Company"));
     }
     private static LocalizableString L(string name)
     {
